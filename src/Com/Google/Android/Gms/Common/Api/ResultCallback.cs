@@ -1,0 +1,10 @@
+/*
+ * Callback interface that receives a Result subtype when an operation completes.
+ */
+namespace Com.Google.Android.Gms.Common.Api
+{
+    public interface ResultCallback<R> where R : Result
+    {
+        void onResult(R result);
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+public class MapTile {
+    
+    public LevelObjectType type = LevelObjectType.Floor;
+    public Boolean below = false;
+
+    public MapTile () {
+        
+    }
+}

@@ -1,0 +1,5 @@
+class SceneShare
+{
+	public static string packId = string.Empty;
+	public static int level;
+}
