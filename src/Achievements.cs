@@ -7,15 +7,15 @@ public class Achievements : MonoBehaviour
     public static Achievements Instance { get; private set; }
 
     // achievement ids for play games
-    private const string pack_complete_1 = "ACHIEVEMENT_ID_PACK_COMPLETE_1";
-    private const string pack_complete_2 = "ACHIEVEMENT_ID_PACK_COMPLETE_2";
-    private const string pack_complete_3 = "ACHIEVEMENT_ID_PACK_COMPLETE_3";
-    private const string pack_gold_1 = "ACHIEVEMENT_ID_PACK_GOLD_1";
-    private const string pack_gold_2 = "ACHIEVEMENT_ID_PACK_GOLD_2";
-    private const string pack_gold_3 = "ACHIEVEMENT_ID_PACK_GOLD_3";
-    private const string levels_complete_10 = "ACHIEVEMENT_ID_LEVELS_COMPLETE_10";
-    private const string levels_complete_25 = "ACHIEVEMENT_ID_LEVELS_COMPLETE_25";
-    private const string levels_complete_50 = "ACHIEVEMENT_ID_LEVELS_COMPLETE_50";
+    private const string pack_complete_1 = GooglePlayIds.achievement_pack_1_rolled;
+    private const string pack_complete_2 = GooglePlayIds.achievement_pack_2_rolled;
+    private const string pack_complete_3 = GooglePlayIds.achievement_pack_3_rolled;
+    private const string pack_gold_1 = GooglePlayIds.achievement_pack_1_gold_rolled;
+    private const string pack_gold_2 = GooglePlayIds.achievement_pack_2_gold_rolled;
+    private const string pack_gold_3 = GooglePlayIds.achievement_pack_3_gold_rolled;
+    private const string levels_complete_10 = GooglePlayIds.achievement_learning_to_roll;
+    private const string levels_complete_25 = GooglePlayIds.achievement_they_see_me_rollin;
+    private const string levels_complete_50 = GooglePlayIds.achievement_on_a_roll;
 
     // keeps track of which packId belongs to which achievement
     private Dictionary<string, string> packGoldForPackId;

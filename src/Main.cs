@@ -1070,7 +1070,7 @@ public class Main : MonoBehaviour
 	{
 		Sounds.Instance.playFx(Sounds.Instance.olmecDies);
 
-		var olmecDoor = Queries.FindByType(LevelObjectType.OlmecDoor, world).First();
+		var olmecDoor = Queries.FindByType(LevelObjectType.OlmecDoor, world).FirstOrDefault();
 
 		if (olmecDoor != null)
 		{

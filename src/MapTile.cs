@@ -2,7 +2,7 @@ using System;
 
 public class MapTile {
     
-    public LevelObjectType type = LevelObjectType.Floor;
+    public LevelObjectType type = LevelObjectType.Nothing;
     public Boolean below = false;
 
     public MapTile () {

@@ -45,7 +45,7 @@ public class SignIn : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
         	var currentGpgsLoginStatus = GameManager.Instance.GetGooglePlayLoginStatus();
-        	if (!respectGpgsLoginStatus || currentGpgsLoginStatus == GooglePlayLoginStatus.NotSet || currentGpgsLoginStatus == GooglePlayLoginStatus.Success) {
+        	if (!respectGpgsLoginStatus || currentGpgsLoginStatus == GooglePlayLoginStatus.NeverTried || currentGpgsLoginStatus == GooglePlayLoginStatus.Success) {
 		        PlayGamesPlatform.Instance.Authenticate((success) =>
 		        {
 		            if (success)
