@@ -168,8 +168,12 @@ public class JobTests
 		Play.Click("ori_1");
 		Assert.Equal("Menu", Play.Scene);
 
-		Play.Click("Next");
+		Play.Swipe(-1, 0);
 		Assert.True(Play.Active("Previous"));
+		Play.Click("Previous");
+		Play.Click("Next");
+		Play.Click("Previous");
+		Assert.False(Play.Active("Previous"));
 		Play.Click("ori_0");
 		Play.Keys("right right right");
 		Play.Keys("esc");
