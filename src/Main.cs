@@ -559,7 +559,7 @@ public class Main : MonoBehaviour
 			}
 
 			// duck face close-up
-			var hero = levelObjects.Where(x => x.Type == LevelObjectType.Hero).First();
+			var hero = levelObjects.Where(x => x.Type == LevelObjectType.Hero).FirstOrDefault();
 
 			if (hero != null && moversToBeAdded.Contains(hero))
 			{

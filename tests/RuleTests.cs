@@ -108,5 +108,11 @@ public class RuleTests
 		Assert.Equal("snxnnnfss", Row(3));
 		Play.Keys("right");
 		Assert.Equal("snnxnnfss", Row(3));
+
+		// with the duck drowned the fatty still rolls, and each roll is a step
+		Play.Level("sssssssss", "snnnnnnns", "snnnnnnns", "sxLnnfnns", "snnnnnnns", "snnnnnngs", "sssssssss");
+		Play.Keys("right right");
+		Assert.Equal("snLnnnnfs", Row(3));
+		Assert.Equal("97", Play.Text("Score"));
 	}
 }
