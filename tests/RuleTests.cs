@@ -50,6 +50,12 @@ public class RuleTests
 		Play.Keys("up right down");
 		Assert.Same(log, At(5, 4, LevelObjectType.HorizontalLog));
 		Assert.True(log.Object.rotation == Quaternion.Euler(0, 90, 0));
+
+		// a standing log's roll rewound rolls again as it did the first time
+		Play.Level("sssssssss", "snnnnnnns", "snnnnnnns", "snxhnnnns", "snnnnnnns", "snnnnnnns", "sssssssss");
+		Play.Keys("right up right down z down");
+		log = At(4, 4, LevelObjectType.HorizontalLog);
+		Assert.True(log.Object.rotation == Quaternion.identity);
 	}
 
 	[Fact]

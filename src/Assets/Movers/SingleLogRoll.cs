@@ -37,7 +37,7 @@ namespace Assets.Movers {
 					rollType = RollType.Other;
 					endRotation = Quaternion.Euler(270, 90, 0);
 				}
-			} else if (obj.Object.rotation == Quaternion.Euler(270,90,0)) {
+			} else if (obj.Object.rotation == Quaternion.Euler(270,90,0) || obj.Object.rotation == Quaternion.Euler(90,90,0) || obj.Object.rotation == Quaternion.Euler(90,0,0) || obj.Object.rotation == Quaternion.Euler(270,0,0)) {
 				rollType = RollType.Other;
 				if (dir == Main.Direction.Left) {
 					obj.Object.rotation = Quaternion.Euler(90, 90, 0);
