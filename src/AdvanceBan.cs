@@ -12,4 +12,6 @@ gold = 70;level = new MapTile[,]{
 {s, x, n, T, n, n, n, n, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

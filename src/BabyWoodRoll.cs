@@ -12,4 +12,6 @@ gold = 19;level = new MapTile[,]{
 {s, s, s, n, P, P, g, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 22;level = new MapTile[,]{
 {s, f, n, n, n, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

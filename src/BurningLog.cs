@@ -12,4 +12,6 @@ gold = 31;level = new MapTile[,]{
 {s, n, v, n, L, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

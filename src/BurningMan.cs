@@ -12,4 +12,6 @@ gold = 31;level = new MapTile[,]{
 {s, s, s, s, s, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

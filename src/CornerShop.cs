@@ -12,4 +12,6 @@ gold = 25;level = new MapTile[,]{
 {s, L, n, n, x, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

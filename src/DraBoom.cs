@@ -12,4 +12,6 @@ gold = 40;level = new MapTile[,]{
 {s, n, n, m, n, m, n, o, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

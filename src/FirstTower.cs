@@ -12,4 +12,6 @@ gold = 20;level = new MapTile[,]{
 {s, n, n, n, P, s, g, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 18;level = new MapTile[,]{
 {s, T, B, P, B, T, P, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

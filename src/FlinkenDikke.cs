@@ -12,4 +12,6 @@ gold = 16;level = new MapTile[,]{
 {s, n, n, s, s, n, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

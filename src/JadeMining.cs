@@ -12,4 +12,6 @@ gold = 30;level = new MapTile[,]{
 {s, n, o, n, m, n, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

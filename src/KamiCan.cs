@@ -12,4 +12,6 @@ gold = 34;level = new MapTile[,]{
 {s, s, s, s, P, n, n, x, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 17;level = new MapTile[,]{
 {s, x, n, n, n, n, n, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

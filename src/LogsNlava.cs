@@ -12,4 +12,6 @@ gold = 15;level = new MapTile[,]{
 {s, s, s, s, s, s, P, g, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

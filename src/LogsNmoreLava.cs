@@ -12,4 +12,6 @@ gold = 16;level = new MapTile[,]{
 {s, s, n, n, n, n, L, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 9;level = new MapTile[,]{
 {s, s, n, n, s, P, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

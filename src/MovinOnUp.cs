@@ -12,4 +12,6 @@ gold = 11;level = new MapTile[,]{
 {s, s, s, s, s, s, e, g, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

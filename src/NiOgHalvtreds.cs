@@ -12,4 +12,6 @@ gold = 59;level = new MapTile[,]{
 {s, s, n, n, n, s, x, n, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

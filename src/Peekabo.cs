@@ -12,4 +12,6 @@ gold = 18;level = new MapTile[,]{
 {s, s, s, s, s, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

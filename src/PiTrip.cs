@@ -12,4 +12,6 @@ gold = 6;level = new MapTile[,]{
 {s, s, s, s, s, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 33;level = new MapTile[,]{
 {s, n, n, n, s, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

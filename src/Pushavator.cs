@@ -12,4 +12,6 @@ gold = 7;level = new MapTile[,]{
 {s, s, n, n, n, n, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

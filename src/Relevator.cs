@@ -12,4 +12,6 @@ gold = 21;level = new MapTile[,]{
 {s, s, s, s, s, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 24;level = new MapTile[,]{
 {s, m, n, n, o, n, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

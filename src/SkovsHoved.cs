@@ -12,4 +12,6 @@ gold = 25;level = new MapTile[,]{
 {s, s, s, n, n, s, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

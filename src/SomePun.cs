@@ -12,4 +12,6 @@ gold = 26;level = new MapTile[,]{
 {s, s, s, T, P, e, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 34;level = new MapTile[,]{
 {s, s, s, n, L, L, s, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

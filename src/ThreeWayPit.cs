@@ -12,4 +12,6 @@ gold = 23;level = new MapTile[,]{
 {s, x, n, s, s, s, g, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 28;level = new MapTile[,]{
 {s, s, s, s, L, n, q, n, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 28;level = new MapTile[,]{
 {s, x, n, s, s, s, s, g, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -12,4 +12,6 @@ gold = 20;level = new MapTile[,]{
 {s, s, s, P, P, P, P, s, s},
 {s, s, s, s, s, s, s, s, s},
 
+
+
 };}}

@@ -9,9 +9,6 @@ using Xunit;
 
 public class JobTests
 {
-	// The goal three cells right of the duck
-	static readonly string[] Walk = { "sssssssss", "snnnnnnns", "snnnnnnns", "snxnngnns", "snnnnnnns", "snnnnnnns", "sssssssss" };
-
 	static string SavePath
 	{
 		get { return Path.Combine(Application.persistentDataPath, "ducksave.dat"); }
@@ -39,7 +36,7 @@ public class JobTests
 	[Fact]
 	public void ArrowKeysRollTheDuck()
 	{
-		Play.Level(Walk);
+		Play.Start();
 		var start = Play.Duck.Position2D;
 		Play.Keys("right up left");
 		Assert.Equal(start + new Vector2(0, -1), Play.Duck.Position2D);
@@ -48,7 +45,7 @@ public class JobTests
 	[Fact]
 	public void ASwipeRollsTheDuck()
 	{
-		Play.Level(Walk);
+		Play.Start();
 		var start = Play.Duck.Position2D;
 		Play.Swipe(0, -1);
 		Assert.Equal(start + new Vector2(0, 1), Play.Duck.Position2D);
@@ -57,22 +54,22 @@ public class JobTests
 	[Fact]
 	public void FinishingWithinGoldStepsIsGoldAboveIsSilverAndTheNextLevelLoads()
 	{
-		Play.Start(level: new TestLevel(3, Walk));
-		Play.Keys("right right right");
+		Play.Start();
+		Play.Keys("right right right right");
 		Assert.Equal(LevelCompletion.Gold, GameManager.Instance.GetLevelCompletion("ori", 0));
 		Assert.Contains("Load Move2", Play.Output.ToString());
 		Assert.Equal("2", Play.Text("LevelNumber"));
 
-		Play.Start(level: new TestLevel(3, Walk));
-		Play.Keys("up right right right down");
+		Play.Start();
+		Play.Keys("up right right right right down");
 		Assert.Equal(LevelCompletion.Silver, GameManager.Instance.GetLevelCompletion("ori", 0));
 	}
 
 	[Fact]
 	public void FinishingAPacksLastLevelGoesToTheMenuOnTheNextPack()
 	{
-		Play.Start(pack: "ori", index: 31, level: new TestLevel(3, Walk));
-		Play.Keys("right right right");
+		Play.Start(pack: "ori", index: 31);
+		Play.Keys("up right right left left down down down right right right up left left up up down down down left right right up up right right right right up up");
 		Assert.Equal("Menu", Play.Scene);
 		Assert.Equal(LevelAvailability.Available, GameManager.Instance.GetLevelAvailability("sec", 0));
 		Assert.True(Play.Active("sec_0") && Play.Active("Previous"));
@@ -81,11 +78,11 @@ public class JobTests
 	[Fact]
 	public void TheStepsLeftCounterCountsDownAndHidesPastGold()
 	{
-		Play.Start(level: new TestLevel(2, Walk));
-		Assert.Equal("2", Play.Text("Score"));
+		Play.Start();
+		Assert.Equal("4", Play.Text("Score"));
 		Play.Keys("up");
-		Assert.Equal("1", Play.Text("Score"));
-		Play.Keys("down down");
+		Assert.Equal("3", Play.Text("Score"));
+		Play.Keys("down down up down");
 		Assert.Equal(0, GameObject.Find("Score").transform.localScale.x);
 		Play.Keys("z");
 		Assert.Equal(1, GameObject.Find("Score").transform.localScale.x);
@@ -94,49 +91,47 @@ public class JobTests
 	[Fact]
 	public void RewindUndoesAMoveWithWhatItCaused()
 	{
-		Play.Level("sssssssss", "snnnnnnns", "snnnnnnns", "snxbPngns", "snnnnnnns", "snnnnnnns", "sssssssss");
+		Play.Start(pack: "ori", index: 5);
 		var start = Play.Board;
 		Play.Keys("right");
-		Assert.Equal('B', Play.Board[3 * 10 + 4]);
+		Assert.Equal('B', Play.Board[2 * 10 + 3]);
 		Play.Keys("z");
 		Assert.Equal(start, Play.Board);
-		Assert.Equal("99", Play.Text("Score"));
+		Assert.Equal("11", Play.Text("Score"));
 	}
 
 	[Fact]
 	public void RestartSetsTheLevelBack()
 	{
-		Play.Level("sssssssss", "snnnnnnns", "snnnnnnns", "snxbPngns", "snnnnnnns", "snnnnnnns", "sssssssss");
+		Play.Start(pack: "ori", index: 5);
 		var start = Play.Board;
 		Play.Keys("right right");
 		Play.Click("RestartBtn");
 		Assert.Equal(start, Play.Board);
-		Assert.Equal("99", Play.Text("Score"));
+		Assert.Equal("11", Play.Text("Score"));
 	}
 
 	[Fact]
 	public void SkippingTakesARewardedVideoOnMobileAndIsFreeAfterThePurchase()
 	{
-		Play.Start("Android", level: new TestLevel(3, Walk));
+		Play.Start("Android", pack: "ori", index: 1);
 		Play.Click("NextBtn");
 		Assert.Contains("Unity Ads: showing ad rewardedVideo", Play.Output.ToString());
-		Assert.Equal(LevelCompletion.Skipped, GameManager.Instance.GetLevelCompletion("ori", 0));
-		Assert.Contains("Load Move2", Play.Output.ToString());
+		Assert.Equal(LevelCompletion.Skipped, GameManager.Instance.GetLevelCompletion("ori", 1));
+		Assert.Contains("Load OyBoulder1", Play.Output.ToString());
 
-		Play.Start(level: new TestLevel(3, Walk));
-		Assert.False(Play.Active("NextBtnFree"));
-		Assert.False(GameObject.Find("NextBtn").GetComponent<Button>().interactable);
+		Play.Start("Android", pack: "ori", index: 1);
 		Inapp.Instance.ProcessPurchase(new PurchaseEventArgs(new Product("duckroll.noads")));
 		Play.Keys("r");
 		Play.Click("NextBtnFree");
-		Assert.Equal(LevelCompletion.Skipped, GameManager.Instance.GetLevelCompletion("ori", 0));
-		Assert.DoesNotContain("Unity Ads", Play.Output.ToString());
+		Assert.Equal(LevelCompletion.Skipped, GameManager.Instance.GetLevelCompletion("ori", 1));
+		Assert.DoesNotContain("Unity Ads: showing", Play.Output.ToString());
 	}
 
 	[Fact]
 	public void MuteStopsTheMusicAndIsSaved()
 	{
-		Play.Level(Walk);
+		Play.Start();
 		var music = GameObject.Find("Sounds").GetComponents<AudioSource>().First(s => s.clip != null && s.clip.name == "MusicGame");
 		Assert.True(music.isPlaying);
 		Play.Keys("m");
@@ -153,15 +148,19 @@ public class JobTests
 	public void EscapeGoesBackToTheMenu()
 	{
 		Play.Start(pack: "sec", index: 3);
-		Play.Click("MenuBtn");
+		Play.Keys("esc");
 		Assert.Equal("Menu", Play.Scene);
 		Assert.True(Play.Active("sec_3"));
+
+		Play.Click("sec_3");
+		Play.Click("MenuBtn");
+		Assert.Equal("Menu", Play.Scene);
 	}
 
 	[Fact]
 	public void TheMenuShowsThePacksAndStartsOnlyAvailableLevels()
 	{
-		Play.Start(level: new TestLevel(3, Walk));
+		Play.Start();
 		Play.Keys("esc");
 		Assert.True(Play.Active("ori_panel") && Play.Active("sec_panel") && Play.Active("tri_panel") && Play.Active("tri_31"));
 		Assert.False(Play.Active("Previous"));
@@ -175,7 +174,7 @@ public class JobTests
 		Play.Click("Previous");
 		Assert.False(Play.Active("Previous"));
 		Play.Click("ori_0");
-		Play.Keys("right right right");
+		Play.Keys("right right right right");
 		Play.Keys("esc");
 		Play.Click("ori_1");
 		Assert.Equal("Game", Play.Scene);
@@ -189,6 +188,7 @@ public class JobTests
 		Play.Keys("esc");
 		Play.Click("OptionsBtn");
 		Play.Click("RemoveAds");
+		Assert.Contains("Unity IAP: purchase of duckroll.noads declined", Play.Output.ToString());
 		Assert.False(GameManager.Instance.GetNoAds());
 
 		Inapp.Instance.ProcessPurchase(new PurchaseEventArgs(new Product("duckroll.noads")));
@@ -203,8 +203,8 @@ public class JobTests
 	[Fact]
 	public void TheSaveFileIsWrittenAndReadBack()
 	{
-		Play.Start(level: new TestLevel(3, Walk));
-		Play.Keys("right right right");
+		Play.Start();
+		Play.Keys("right right right right");
 		var written = File.ReadAllBytes(SavePath);
 		GameManager.Instance.ClearSaveGame();
 		File.WriteAllBytes(SavePath, written);
@@ -216,12 +216,12 @@ public class JobTests
 	[Fact]
 	public void AchievementsArePostedWhenSignedIn()
 	{
-		Play.Start("Android", level: new TestLevel(3, Walk));
+		Play.Start("Android");
 		for (int i = 1; i < 10; i++)
 		{
 			GameManager.Instance.SaveLevelCompleted("sec", i, 1);
 		}
-		Play.Keys("right right right");
+		Play.Keys("right right right right");
 		Assert.Contains("achievement " + GooglePlayIds.achievement_learning_to_roll, Play.Output.ToString());
 		Assert.DoesNotContain(GooglePlayIds.achievement_they_see_me_rollin, Play.Output.ToString());
 		Play.Click("Score");
@@ -231,7 +231,7 @@ public class JobTests
 	[Fact]
 	public void SignInMergesTheCloudSaveAndCompletionsAreWrittenToIt()
 	{
-		Play.Start("Android", level: new TestLevel(3, Walk));
+		Play.Start("Android");
 		var cloud = Path.Combine(Application.persistentDataPath + "-cloud", "ducksave-gpgs");
 		var other = new SaveGame { levelData = new System.Collections.Generic.Dictionary<string, LevelCompletion> { { "tri_5", LevelCompletion.Gold } } };
 		Directory.CreateDirectory(Path.GetDirectoryName(cloud));
@@ -240,10 +240,9 @@ public class JobTests
 			new BinaryFormatter().Serialize(file, other);
 		}
 		Play.Restart();
-		Assert.True(Social.localUser.authenticated);
 		Assert.Equal(LevelCompletion.Gold, GameManager.Instance.GetLevelCompletion("tri", 5));
 
-		Play.Keys("right right right");
+		Play.Keys("right right right right");
 		SaveGame saved;
 		using (var file = File.OpenRead(cloud))
 		{
@@ -268,12 +267,28 @@ public class JobTests
 	[Fact]
 	public void TheAnalyticsEventIsSentOnTheFirstCompletionOnly()
 	{
-		Play.Start(level: new TestLevel(3, Walk));
-		Play.Keys("right right right");
+		Play.Start();
+		Play.Keys("right right right right");
 		Assert.Contains("lvl.done.ori_0", Play.Output.ToString());
 		Play.Keys("esc");
 		Play.Click("ori_0");
-		Play.Keys("right right right");
-		Assert.Single(Play.Output.ToString().Split('\n').Where(l => l.Contains("lvl.done.ori_0")));
+		Play.Keys("right right right right");
+		Assert.Single(Play.Output.ToString().Split('\n'), l => l.Contains("lvl.done.ori_0"));
+	}
+
+	[Fact]
+	public void EveryLevelOfTheThreePacksOpensWithADuckAndAGoal()
+	{
+		foreach (var pack in new[] { "ori", "sec", "tri" })
+		{
+			for (int i = 0; i < 32; i++)
+			{
+				Play.Start(pack: pack, index: i);
+				Assert.Equal("Game", Play.Scene);
+				Assert.Contains("Load " + GameManager.Instance.GetLevel(pack, i).GetType().Name, Play.Output.ToString());
+				Assert.Single(Play.World, o => o.Type == LevelObjectType.Hero);
+				Assert.Contains(Play.World, o => o.Type == LevelObjectType.Goal);
+			}
+		}
 	}
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace GooglePlayGames.BasicApi.SavedGame
 {
-	public enum SavedGameRequestStatus { Success = 1, InternalError = -2, AuthenticationError = -3 }
+	public enum SavedGameRequestStatus { Success = 1 }
 
 	public interface ISavedGameMetadata
 	{

@@ -43,7 +43,7 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public static AudioClip Create(string name, int lengthSamples = 0, int channels = 1, int frequency = 44100, bool stream = false)
+		public static AudioClip Create(string name)
 		{
 			return new AudioClip { name = name };
 		}

@@ -220,7 +220,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }
-		public static float unscaledDeltaTime { get { return deltaTime; } }
 	}
 
 	public enum KeyCode
@@ -239,7 +238,6 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled,
 	}
@@ -259,10 +257,6 @@ namespace UnityEngine
 
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 
-		public static int touchCount { get { return touches.Length; } }
-
-		public static Touch GetTouch(int index) { return touches[index]; }
-
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 	}
 
@@ -275,10 +269,6 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor,
-		OSXPlayer,
-		WindowsPlayer,
-		WindowsEditor,
 		IPhonePlayer,
 		Android,
 		LinuxPlayer,

@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public static implicit operator bool(Object o) { return o != null; }
-
 		public static T Instantiate<T>(T original) where T : Object
 		{
 			var go = original as GameObject ?? ((Component)(Object)original).gameObject;
@@ -260,12 +258,9 @@ namespace UnityEngine
 
 		public Transform transform { get { return gameObject.transform; } }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public void GetComponentsInChildren<T>(List<T> results) { gameObject.GetComponentsInChildren(results); }
 
 		internal virtual void OnAwake()
