@@ -31,27 +31,17 @@ class TestLevel : LevelBase
 static class Play
 {
 	const BindingFlags Hidden = BindingFlags.Instance | BindingFlags.NonPublic;
-	static readonly Dictionary<string, LevelBase> originals = new Dictionary<string, LevelBase>();
+	static LevelBase move1;
 
 	public static StringWriter Output;
 
-	// Starts the game at PreGame with a fresh save, at level index of pack (default: as a new player)
+	// Starts the game at PreGame with a fresh save, at level index of pack (default: as a new player),
+	// with level, where given, in the first pack's first place instead of Move1
 	public static void Start(string platform = "LinuxPlayer", string pack = "", int index = 0, LevelBase level = null)
 	{
-		foreach (var original in originals)
-		{
-			Pack(original.Key.Split('_')[0]).Levels[int.Parse(original.Key.Split('_')[1])] = original.Value;
-		}
-		if (level != null)
-		{
-			var key = (pack == "" ? "ori" : pack) + "_" + index;
-			var levels = Pack(key.Split('_')[0]).Levels;
-			if (!originals.ContainsKey(key))
-			{
-				originals[key] = levels[index];
-			}
-			levels[index] = level;
-		}
+		var first = Pack("ori").Levels;
+		move1 = move1 ?? first[0];
+		first[0] = level ?? move1;
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
 		Engine.Platform = platform;
 		GameManager.Instance.ClearSaveGame();
