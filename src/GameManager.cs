@@ -348,10 +348,15 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
         if (File.Exists(path))
         {
             BinaryFormatter bf = new BinaryFormatter();
-            FileStream fs = File.Open(path, FileMode.Open);
-            SaveGame tmpSave = (SaveGame)bf.Deserialize(fs);
-            save = tmpSave;
-            fs.Close();
+            try
+            {
+                using (FileStream fs = File.Open(path, FileMode.Open))
+                {
+                    SaveGame tmpSave = (SaveGame)bf.Deserialize(fs);
+                    save = tmpSave;
+                }
+            }
+            catch (Exception) { }
         }
     }
 
@@ -388,6 +393,9 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
         saveRes.mute = newestSaveGame.mute;
         saveRes.lastModified = newestSaveGame.lastModified;
         saveRes.noAds = (save1.noAds || save2.noAds);
+        saveRes.lastLevelStarted = newestSaveGame.lastLevelStarted;
+        saveRes.lastSceneOpened = newestSaveGame.lastSceneOpened;
+        saveRes.gpgsLoginStatus = newestSaveGame.gpgsLoginStatus;
 
         // Merge level data
         // Go through all key-pairs in level data of savegame2, 

@@ -201,6 +201,10 @@ public class Main : MonoBehaviour
 
 				Advertisement.Show("rewardedVideo", options);
 			}
+			else
+			{
+				HandleRewardVideoCallback(ShowResult.Failed);
+			}
 		}
 		else
 		{
@@ -216,8 +220,8 @@ public class Main : MonoBehaviour
 				OnDoneShowRewardVideo();
 				break;
 			case ShowResult.Skipped:
-				break;
 			case ShowResult.Failed:
+				Transition.Instance.PlayTransitionIn(Queries.GetDuckPosition3dOrZero(world) + new Vector3(0, 0.5f, 0));
 				break;
 		};
 	}
@@ -1131,6 +1135,7 @@ public class Main : MonoBehaviour
 		SceneShare.packId = currentPackId;
 		SceneShare.level = currentLevelNr;
 
+		TouchKit.removeAllGestureRecognizers();
 		GoToMenu();
 	}
 

@@ -268,7 +268,7 @@ public class Menu : MonoBehaviour {
 				if (buttonWidth == 0f) {
 					buttonWidth = originalRect.width;
 					
-					startX = -0.5f * (buttonWidth * cols + vSpace * (cols-1)) + 0.5f * buttonWidth;
+					startX = -0.5f * (buttonWidth * cols + hSpace * (cols-1)) + 0.5f * buttonWidth;
 				}
 				
 				btnRect.localPosition = new Vector3(startX + (buttonWidth + hSpace) * col, buttonStartY - (buttonWidth + vSpace) * row, 0);

@@ -114,7 +114,7 @@ public class Queries
 			result.Add(lookAt);
 
 			levelObjects
-				.Where(x => x.GroupId == lookAt.GroupId && Mathy.Adjacent(lookAt.Position2D, x.Position2D) && !result.Contains(x))
+				.Where(x => x.GroupId == lookAt.GroupId && Mathy.Adjacent(lookAt.Position2D, x.Position2D) && !result.Contains(x) && !pending.Contains(x))
 				.ToList()
 				.ForEach(i => pending.Enqueue(i));
 		}

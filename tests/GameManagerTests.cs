@@ -51,6 +51,8 @@ public class GameManagerTests
 		{
 			levelData = new Dictionary<string, LevelCompletion> { { "ori_0", LevelCompletion.Silver }, { "ori_1", LevelCompletion.Silver }, { "sec_3", LevelCompletion.NotCompleted } },
 			mute = true,
+			lastLevelStarted = new LevelInfo { packId = "sec", levelNr = 3 },
+			lastSceneOpened = "Menu",
 			lastModified = new DateTime(2021, 1, 1)
 		};
 		var merged = Game.MergeSaveGames(older, newer);
@@ -58,5 +60,7 @@ public class GameManagerTests
 		Assert.Equal(LevelCompletion.Silver, merged.levelData["ori_1"]);
 		Assert.Equal(LevelCompletion.NotCompleted, merged.levelData["sec_3"]);
 		Assert.True(merged.noAds && merged.mute);
+		Assert.Equal(newer.lastLevelStarted, merged.lastLevelStarted);
+		Assert.Equal("Menu", merged.lastSceneOpened);
 	}
 }

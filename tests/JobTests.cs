@@ -211,6 +211,11 @@ public class JobTests
 		Play.Restart();
 		Assert.Equal(LevelCompletion.Gold, GameManager.Instance.GetLevelCompletion("ori", 0));
 		Assert.Contains("Load Move2", Play.Output.ToString());
+
+		// a save cut short, as by the app killed while writing it: the manager starts on a new one
+		File.WriteAllBytes(SavePath, written.Take(written.Length / 2).ToArray());
+		var started = (GameManager)System.Activator.CreateInstance(typeof(GameManager), true);
+		Assert.Equal(LevelCompletion.NotCompleted, started.GetLevelCompletion("ori", 0));
 	}
 
 	[Fact]
@@ -241,6 +246,7 @@ public class JobTests
 		}
 		Play.Restart();
 		Assert.Equal(LevelCompletion.Gold, GameManager.Instance.GetLevelCompletion("tri", 5));
+		Assert.Equal(GooglePlayLoginStatus.Success, GameManager.Instance.GetGooglePlayLoginStatus());
 
 		Play.Keys("right right right right");
 		SaveGame saved;
