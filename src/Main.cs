@@ -188,7 +188,7 @@ public class Main : MonoBehaviour
 		LoadLevel(currentPackId, currentLevelNr);
 		state = State.Ready;
 		Camera.main.transform.position = cameraPosition;
-		PlayLeveNumber();
+		PlayLevelNumber();
 	}
 
 	private void SkipLevel()
@@ -331,13 +331,13 @@ public class Main : MonoBehaviour
 
 		for (var y = 0; y < 2; y++)
 		{
-			var y_hope = y == 0 ? -1 : levelHeight;
+			var hedgeRow = y == 0 ? -1 : levelHeight;
 
 			for (int x = 0; x < levelWidth; x++)
 			{
-				var pos = new Vector2(x - offsetHorizontal, y_hope - offsetVertical);
+				var pos = new Vector2(x - offsetHorizontal, hedgeRow - offsetVertical);
 
-				var hedge = (Transform)Instantiate(
+				var hedge = Instantiate(
 						hedgeTransform,
 						Mathy.CoordinateToPosition(pos),
 						Quaternion.identity
@@ -351,8 +351,8 @@ public class Main : MonoBehaviour
 
 		if (levelClassName == "Move1")
 		{
-			var newTutortial = (Transform)Instantiate(tutorial, new Vector3(0, 1.5f), Quaternion.identity);
-			newTutortial.SetParent(the_new_world);
+			var newTutorial = Instantiate(tutorial, new Vector3(0, 1.5f), Quaternion.identity);
+			newTutorial.SetParent(the_new_world);
 
 			gameUi.showFirstLevelFirstTimeUi();
 		}
@@ -567,7 +567,7 @@ public class Main : MonoBehaviour
 
 			if (hero != null && moversToBeAdded.Contains(hero))
 			{
-				var pos = (hero.Object.position) - new Vector3(0, -0.5f, 0);
+				var pos = hero.Object.position - new Vector3(0, -0.5f, 0);
 				Instantiate(duckRollAnim, pos, Quaternion.identity);
 			}
 
@@ -663,7 +663,7 @@ public class Main : MonoBehaviour
 				.SetEase(Ease.InOutQuad)
 				.OnComplete(OnHeroFallInGoalComplete);
 
-			if ((score.Steps() > GameManager.Instance.GetStepsForLevel(currentPackId, currentLevelNr)))
+			if (score.Steps() > GameManager.Instance.GetStepsForLevel(currentPackId, currentLevelNr))
 			{
 				Sounds.Instance.playFx(Sounds.Instance.levelComplete);
 			}
@@ -709,9 +709,9 @@ public class Main : MonoBehaviour
 			if (levelObjChange.ChangedBy == Change.Other)
 			{
 				var notDuck = levelObjChange.Object.Type != LevelObjectType.Hero;
-				var willNotDropOrdown = !(Queries.WillDrop(levelObjChange.Object, world) || Queries.WillDrown(levelObjChange.Object, world));
+				var willNotDropOrDrown = !(Queries.WillDrop(levelObjChange.Object, world) || Queries.WillDrown(levelObjChange.Object, world));
 
-				if (notDuck && willNotDropOrdown)
+				if (notDuck && willNotDropOrDrown)
 				{
 					Sounds.Instance.orderFx(Sounds.Instance.duckPushed);
 				}
@@ -757,7 +757,7 @@ public class Main : MonoBehaviour
 						OnOlmecDies();
 					}
 
-					var pos = (neighbour.Object.position) - new Vector3(0, -0.5f, 0);
+					var pos = neighbour.Object.position - new Vector3(0, -0.5f, 0);
 					Instantiate(explosionAnim, pos, Quaternion.identity);
 
 					exploded = true;
@@ -1260,10 +1260,10 @@ public class Main : MonoBehaviour
 			Sounds.Instance.playFx(Sounds.Instance.duckLand);
 		}
 
-		PlayLeveNumber();
+		PlayLevelNumber();
 	}
 
-	private void PlayLeveNumber()
+	private void PlayLevelNumber()
 	{
 		var levelNumber = GameObject.Find("LevelNumber");
 

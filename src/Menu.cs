@@ -25,7 +25,7 @@ public class Menu : MonoBehaviour {
 	private List<RectTransform> panels;
 	private EventSystem eventSystem;
 	private RectTransform nextLevelPackBtn1; 
-	private RectTransform fakenlpBtn1;
+	private RectTransform fakeNextLevelPackBtn1;
 	private GameObject options;
 	private DateTime savegameLastModified;
 
@@ -133,11 +133,11 @@ public class Menu : MonoBehaviour {
 				
 				nextLevelPackBtn1.gameObject.SetActive(false);
 				
-				fakenlpBtn1 = Instantiate<RectTransform>(ButtonForLevelAvailability(LevelAvailability.Unavailable));
-				fakenlpBtn1.SetParent(nextLevelPackBtn1.transform.parent);
-				fakenlpBtn1.localScale = nextLevelPackBtn1.transform.localScale;
-				fakenlpBtn1.localPosition = nextLevelPackBtn1.transform.localPosition;
-				fakenlpBtn1.GetComponentInChildren<Text>().text = "1";
+				fakeNextLevelPackBtn1 = Instantiate<RectTransform>(ButtonForLevelAvailability(LevelAvailability.Unavailable));
+				fakeNextLevelPackBtn1.SetParent(nextLevelPackBtn1.transform.parent);
+				fakeNextLevelPackBtn1.localScale = nextLevelPackBtn1.transform.localScale;
+				fakeNextLevelPackBtn1.localPosition = nextLevelPackBtn1.transform.localPosition;
+				fakeNextLevelPackBtn1.GetComponentInChildren<Text>().text = "1";
 			}
 		}
 	}
@@ -209,7 +209,7 @@ public class Menu : MonoBehaviour {
 		LevelInfo next = GameManager.Instance.GetNext(SceneShare.packId, SceneShare.level);
 		if (next.levelNr == 0 && next.packId != "the_end") {
 			Transform openPackClone = 
-				(Transform) Instantiate(openPack, Vector3.zero, Quaternion.identity);
+				Instantiate(openPack, Vector3.zero, Quaternion.identity);
 			openPackClone.SetParent(panels[currentPanel()]);
 			openPackClone.localScale = Vector3.one;
 			openPackClone.position = nextLevelPackBtn1.position;
@@ -219,7 +219,7 @@ public class Menu : MonoBehaviour {
 	}
 	
 	public void OpenLevelOneAfterLevelPackUp() {
-		Destroy (fakenlpBtn1.gameObject);
+		Destroy (fakeNextLevelPackBtn1.gameObject);
 		nextLevelPackBtn1.gameObject.SetActive (true);
 		Sounds.Instance.playFx (Sounds.Instance.openPack);
 	}
