@@ -64,8 +64,8 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
     public LevelBase GetLevel(string packId, int levelNr)
     {
         string chosenPackId = levelpacks.ContainsKey(packId) ? packId : levelpacks.First().Key;
-        int pw = levelpacks[chosenPackId].Levels.Count;
-        return levelpacks[chosenPackId].Levels[levelNr % pw];
+        int levelCount = levelpacks[chosenPackId].Levels.Count;
+        return levelpacks[chosenPackId].Levels[levelNr % levelCount];
     }
 
     public int GetStepsForLevel(string packId, int levelNr)
@@ -75,7 +75,7 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
 
     public LevelAvailability GetLevelAvailability(string packId, int levelNr)
     {
-        LevelAvailability exists = LevelAvailability.Unavailable;
+        LevelAvailability availability = LevelAvailability.Unavailable;
         string fullLevelName = GetFullLevelName(packId, levelNr);
         // Check level itself
         if (save.levelData.ContainsKey(fullLevelName))
@@ -84,17 +84,17 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
             switch (completion)
             {
                 case LevelCompletion.Gold:
-                    exists = LevelAvailability.Gold;
+                    availability = LevelAvailability.Gold;
                     break;
                 case LevelCompletion.Silver:
-                    exists = LevelAvailability.Completed;
+                    availability = LevelAvailability.Completed;
                     break;
                 case LevelCompletion.Skipped:
                 case LevelCompletion.NotCompleted:
-                    exists = LevelAvailability.Available;
+                    availability = LevelAvailability.Available;
                     break;
                 default:
-                    exists = LevelAvailability.Unavailable;
+                    availability = LevelAvailability.Unavailable;
                     break;
             }
         }
@@ -117,17 +117,17 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
                 if (previousLevelCompletion == LevelCompletion.Silver || previousLevelCompletion == LevelCompletion.Gold
                     || previousLevelCompletion == LevelCompletion.Skipped)
                 {
-                    exists = LevelAvailability.Available;
+                    availability = LevelAvailability.Available;
                 }
             }
         }
 
         if (packId == "tst")
         {
-            exists = LevelAvailability.Available;
+            availability = LevelAvailability.Available;
         }
 
-        return exists;
+        return availability;
     }
 
     public LevelCompletion GetLevelCompletion(string packId, int levelNr)
@@ -352,8 +352,7 @@ public class GameManager // no extend MonoBehaviour, do not create this object i
             {
                 using (FileStream fs = File.Open(path, FileMode.Open))
                 {
-                    SaveGame tmpSave = (SaveGame)bf.Deserialize(fs);
-                    save = tmpSave;
+                    save = (SaveGame)bf.Deserialize(fs);
                 }
             }
             catch (Exception) { }

@@ -6,10 +6,10 @@ public class Mathy {
 
 	
 	public static bool Adjacent (Vector2 position1, Vector2 position2) {
-		int p1x = (int) Math.Abs (position1.x - position2.x);
-		int p1y = (int) Math.Abs (position1.y - position2.y);
+		int distanceX = (int) Math.Abs (position1.x - position2.x);
+		int distanceY = (int) Math.Abs (position1.y - position2.y);
 		
-		return p1x <= 1 && p1y <= 1 && p1x != p1y;
+		return distanceX <= 1 && distanceY <= 1 && distanceX != distanceY;
 	}
 	
 	public static Vector3 CoordinateToPosition(int x, int y) {

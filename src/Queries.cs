@@ -94,8 +94,8 @@ public class Queries
 
 	public static Vector3 GetDuckPosition3dOrZero(List<LevelObject> levelObjects)
 	{
-		var gameObject = FindByType(LevelObjectType.Hero, levelObjects).FirstOrDefault();
-		var position = gameObject == null ? Vector3.zero : gameObject.Position3D();
+		var duck = FindByType(LevelObjectType.Hero, levelObjects).FirstOrDefault();
+		var position = duck == null ? Vector3.zero : duck.Position3D();
 		return position;
 	}
 
@@ -167,8 +167,8 @@ public class Queries
 		var heroOnGoal = false;
 		var hero = FindByType(LevelObjectType.Hero, levelObjects).FirstOrDefault();
 		var goal = FindByType(LevelObjectType.Goal, levelObjects).FirstOrDefault();
-		var gObjects = goal == null ? new List<LevelObject>() : FindByPosition(goal.Position2D, levelObjects);
-		if (goal != null && hero != null && gObjects.Count == 2) {
+		var objectsOnGoal = goal == null ? new List<LevelObject>() : FindByPosition(goal.Position2D, levelObjects);
+		if (goal != null && hero != null && objectsOnGoal.Count == 2) {
 			heroOnGoal = hero.Position2D == goal.Position2D;
 		}
 		return heroOnGoal;
@@ -203,34 +203,34 @@ public class Queries
 	public static bool WillDrop(LevelObject lvlObject, List<LevelObject> levelObjects)
 	{
 		var group = GetGroup(lvlObject.GroupId, levelObjects);
-		var groupStatic = true;
+		var willDrop = true;
 
 		foreach (var levelObject in group) {
 			
 			var position2d = levelObject.Position2D;
 
-			groupStatic = groupStatic && levelObject.HasGravity() && levelObject.Object.position.y > 0 &&
-			              levelObjects.Where(x => x.CanOccupy() && x.Position2D == position2d &&
-			              x.Object.position.y < 0 && x.Object.position.y > -1 && x.CanSupport()).ToList().Count == 0;
+			willDrop = willDrop && levelObject.HasGravity() && levelObject.Object.position.y > 0 &&
+			           levelObjects.Where(x => x.CanOccupy() && x.Position2D == position2d &&
+			           x.Object.position.y < 0 && x.Object.position.y > -1 && x.CanSupport()).ToList().Count == 0;
 
 		}
-		return groupStatic;
+		return willDrop;
 	}
 
 	public static bool WillDrown(LevelObject lvlObject, List<LevelObject> levelObjects)
 	{
 		var group = GetGroup(lvlObject.GroupId, levelObjects);
-		var groupStatic = true;
+		var willDrown = true;
 
 		foreach (var levelObject in group) {
 			
 			var position2d = levelObject.Position2D;				
 		
-			groupStatic = groupStatic && levelObject.HasGravity() && GetLayer(lvlObject) == -1 && 
+			willDrown = willDrown && levelObject.HasGravity() && GetLayer(lvlObject) == -1 && 
 				levelObjects.Where(x => x.Type == LevelObjectType.Lava && x.Position2D == position2d).ToList().Count == 1;
 		}		
  
-		return groupStatic;
+		return willDrown;
 	}
 
 	internal static bool InLava(LevelObject levelObject, List<LevelObject> levelObjects)
