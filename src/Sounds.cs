@@ -6,41 +6,36 @@
  * through GameManager, gates all playback, and unmuting restarts the music for the active scene.
  */
 using UnityEngine;
+using System.Collections.Generic;
 using DG.Tweening;
 
 public class Sounds : MonoBehaviour
 {
-    
     private const float lowPitchRoll = 0.9f;
     private const float highPitchRoll = 1.1f;
-    /// <summary>
-    /// lowPitchRewind also sets FadeMusic's fade length, 0.8 seconds.
-    /// </summary>
     private const float lowPitchRewind = 0.8f;
     private const float highPitchRewind = 1.2f;
+    private const float musicFadeDuration = 0.8f;
 
-    
     private AudioSource game;
-    
+
     private AudioSource menu;
-    
+
     private AudioSource sfxs;
     /// <summary>
     /// Extra sources for pitched effects; a source is reused once it has stopped, otherwise a new
     /// one is added.
     /// </summary>
-    private System.Collections.Generic.List<AudioSource> pitcheds;
+    private List<AudioSource> pitchedSources;
 
-    
     /// <summary>
     /// Inspector volumes saved in Start; playIfNotPlaying restores them after FadeMusic has left a
     /// track at 0.
     /// </summary>
     private float menuVolume;
-    
+
     private float gameVolume;
 
-    
     [Header("SFX")]
     public AudioClip doorOpen;
     public AudioClip elevatorUp;
@@ -61,60 +56,45 @@ public class Sounds : MonoBehaviour
     public AudioClip duckLand;
     public AudioClip openPack;
 
-    
-
     public static Sounds Instance { get; private set; }
     /// <summary>
     /// A set, so a clip ordered several times in one frame plays once.
     /// </summary>
-    private System.Collections.Generic.HashSet<AudioClip> fxsToPlay;
+    private HashSet<AudioClip> fxsToPlay;
 
-    
     private bool muted;
 
-    
     private void Awake()
     {
-        
         // Only the first instance survives; any later copy destroys its whole GameObject.
         if (Instance == null) {
-
             Instance = this;
-            fxsToPlay = new System.Collections.Generic.HashSet<AudioClip>();
+            fxsToPlay = new HashSet<AudioClip>();
             DontDestroyOnLoad(gameObject);
         }
         else if (Instance != this) {
-
             Destroy(gameObject);
         }
     }
 
-    
     private void Start()
     {
-        pitcheds = new System.Collections.Generic.List<AudioSource>();
+        pitchedSources = new List<AudioSource>();
 
-        
         // If several sources have no clip, the last one becomes sfxs; sources with other clips are
         // ignored.
         AudioSource[] sources = GetComponents<AudioSource>();
         foreach (AudioSource audioSource in sources) {
-
             AudioClip clip = audioSource.clip;
 
-            
-
             if (clip == null) {
-
                 sfxs = audioSource;
             }
             else if (clip.name == "MusicMenu") {
-
                 menu = audioSource;
                 menuVolume = audioSource.volume;
             }
             else if (clip.name == "MusicGame") {
-
                 game = audioSource;
                 gameVolume = audioSource.volume;
             }
@@ -134,10 +114,8 @@ public class Sounds : MonoBehaviour
         }
     }
 
-
     public void playFx(AudioClip clip)
     {
-        
         if (!muted)
             sfxs.PlayOneShot(clip);
     }
@@ -146,13 +124,12 @@ public class Sounds : MonoBehaviour
         // Nothing plays when the bounds are equal or reversed; Random.Range then picks a float
         // within them.
         if (!muted && minPitch < maxPitch) {
-            AudioSource source = pitcheds.Find((x) => (!x.isPlaying));
+            AudioSource source = pitchedSources.Find((x) => (!x.isPlaying));
             if (source == null) {
                 source = Instance.gameObject.AddComponent<AudioSource>();
-                pitcheds.Add(source);
+                pitchedSources.Add(source);
             }
-            float pitch = Random.Range(minPitch, maxPitch);
-            source.pitch = pitch;
+            source.pitch = Random.Range(minPitch, maxPitch);
 
             source.PlayOneShot(clip);
         }
@@ -166,70 +143,50 @@ public class Sounds : MonoBehaviour
 		PlayPitchedFx(rewind, lowPitchRewind, highPitchRewind);
     }
 
-    
-    
-    
     /// <summary>
     /// Queued clips play at most once each on the next Update.
     /// </summary>
     public void orderFx(AudioClip clip) {
-
         if (!muted)
             fxsToPlay.Add (clip);
     }
 
-    
     public void toggleSound()
     {
-        
         muted = !muted;
 
-        
         GameManager.Instance.SaveMute(muted);
 
-        
         if (muted) {
-
             Mute();
         }
         else {
-
             UnMute();
         }
     }
 
-    
     public void Mute()
     {
-        
         // Stops both tracks and any effect on sfxs; pitched sources keep playing.
         muted = true;
 
-        
-
-        
         StopMusic();
         sfxs.Stop();
     }
     public void UnMute()
     {
-        
         muted = false;
 
-        
         // Only scenes named Menu and Game get music back; other scenes stay silent.
         string scene = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
         if (scene == "Menu") {
-
             playMenuMusic();
         }
         else if (scene == "Game") {
-
             playGameMusic();
         }
     }
 
-    
     public void playGameMusic()
     {
         if (!muted)
@@ -245,10 +202,10 @@ public class Sounds : MonoBehaviour
         if (menu.isPlaying) {
             // Each playing track fades to volume 0 and is then stopped; the volume stays 0 until
             // playIfNotPlaying resets it.
-            menu.DOFade(0, lowPitchRewind).OnComplete(() => StopMusic(menu));
+            menu.DOFade(0, musicFadeDuration).OnComplete(() => StopMusic(menu));
         }
         if (game.isPlaying) {
-            game.DOFade(0, lowPitchRewind).OnComplete(() => StopMusic(game));
+            game.DOFade(0, musicFadeDuration).OnComplete(() => StopMusic(game));
         }
     }
 
@@ -256,15 +213,12 @@ public class Sounds : MonoBehaviour
     {
         // Guarded so repeated calls don't restart a track already playing.
         if (!musicSource.isPlaying) {
-
             musicSource.Play();
 
             if (musicSource == game) {
-
                 game.volume = gameVolume;
             }
             else if (musicSource == menu) {
-
                 menu.volume = menuVolume;
             }
         }
@@ -274,16 +228,13 @@ public class Sounds : MonoBehaviour
     {
         // Ignores muted, so it can start a track while sounds are muted.
         if (musicSource.isPlaying) {
-
             musicSource.Stop();
         }
         else {
-
             playIfNotPlaying(musicSource);
         }
     }
 
-    
     private void StopMusic()
     {
         game.Stop();
