@@ -8,9 +8,7 @@
 using UnityEngine;
 using DG.Tweening;
 
-
 public class Transition : MonoBehaviour {
-
     public static Transition Instance { get; private set; }
 
     public Camera irisWipeCamera;
@@ -21,27 +19,20 @@ public class Transition : MonoBehaviour {
     private GameObject goldEffect;
 
     private void Awake() {
-
-        
-
         if (Instance == null) {
-
             Instance = this;
             DontDestroyOnLoad(gameObject);
         }
         else if (Instance != this) {
-
             Destroy(gameObject);
         }
     }
 
     public void PlayTransitionIn(Vector3 position, TransitionCallback callback = null) {
-        
         if (camInstance == null) {
-
             init();
         }
-        
+
         transIn.SetActive(true);
         transOut.SetActive(false);
 
@@ -55,12 +46,10 @@ public class Transition : MonoBehaviour {
     }
 
     public void PlayTransitionOut(Vector3 position, TransitionCallback callback = null) {
-        
         if (camInstance == null) {
-
             init();
         }
-        
+
         transIn.SetActive(false);
         transOut.SetActive(true);
 
@@ -87,21 +76,17 @@ public class Transition : MonoBehaviour {
     }
 
     private void onTransitionEnd(TransitionCallback callback) {
-
         transIn.SetActive(false);
-        
-        if (callback != null) {
 
+        if (callback != null) {
             callback();
         }
     }
 
     private void init() {
-
         // GameObject.Find returns only active objects, so these three must be active when this
         // first runs.
         if (camInstance == null) {
-
             camInstance = Instantiate(irisWipeCamera);
             transIn = GameObject.Find("TransitionIn");
             transOut = GameObject.Find("TransitionOut");

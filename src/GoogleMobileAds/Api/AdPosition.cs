@@ -6,20 +6,15 @@ namespace GoogleMobileAds.Api
     public enum AdPosition
     {
         Top,
-        
-        
+
         Bottom,
-        
-        
+
         TopLeft,
-        
-        
+
         TopRight,
-        
-        
+
         BottomLeft,
-        
-        
+
         BottomRight,
     }
 }

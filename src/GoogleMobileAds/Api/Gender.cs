@@ -6,9 +6,9 @@ namespace GoogleMobileAds.Api
     public enum Gender
     {
         Unknown,
-        
+
         Male,
-        
+
         Female,
     }
 }

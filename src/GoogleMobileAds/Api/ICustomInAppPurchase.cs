@@ -7,18 +7,14 @@ namespace GoogleMobileAds.Api
     public enum PurchaseResolutionType
     {
         Failure,
-        
+
         Success,
-        
+
         Cancelled,
-        
+
         InvalidProduct,
     }
 
-    
-    
-    
-    
     public interface ICustomInAppPurchase
     {
         string ProductId { get; }

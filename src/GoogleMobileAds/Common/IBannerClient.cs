@@ -10,14 +10,12 @@ namespace GoogleMobileAds.Common
 {
     internal interface IBannerClient
     {
-        
         event EventHandler<EventArgs> OnAdLoaded;
         event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         event EventHandler<EventArgs> OnAdOpening;
         event EventHandler<EventArgs> OnAdClosed;
         event EventHandler<EventArgs> OnAdLeavingApplication;
 
-        
         void CreateBannerView(
             string adUnitId, AdSize adSize, AdPosition position);
 

@@ -3,7 +3,6 @@
  */
 using GoogleMobileAds.Api;
 
-
 namespace GoogleMobileAds.iOS
 {
     public struct NativeAdTypes

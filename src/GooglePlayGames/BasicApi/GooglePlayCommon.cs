@@ -11,13 +11,11 @@ namespace GooglePlayGames.BasicApi
     /// </summary>
     public enum DataSource
     {
-        
         /// <summary>
         /// Serves cached data when present, otherwise fetches from the network.
         /// </summary>
         ReadCacheOrNetwork,
 
-        
         ReadNetworkOnly,
     }
 

@@ -7,13 +7,10 @@ using System.Collections.Generic;
 
 namespace GooglePlayGames.BasicApi.Events
 {
-    
     public enum EventVisibility
     {
-        
         Hidden = 1,
 
-        
         Revealed = 2,
     }
 
@@ -22,11 +19,9 @@ namespace GooglePlayGames.BasicApi.Events
         void FetchAllEvents(DataSource source,
             Action<ResponseStatus, List<IEvent>> callback);
 
-        
         void FetchEvent(DataSource source, string eventId,
             Action<ResponseStatus, IEvent> callback);
 
-        
         void IncrementEvent(string eventId, uint stepsToIncrement);
     }
 

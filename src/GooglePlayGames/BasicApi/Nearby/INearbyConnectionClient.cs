@@ -8,29 +8,21 @@ namespace GooglePlayGames.BasicApi.Nearby
 {
     public enum InitializationStatus
     {
-        
         Success,
 
-        
         VersionUpdateRequired,
 
-        
         InternalError,
     }
 
-    
     public interface IDiscoveryListener
     {
-        
         void OnEndpointFound(
             EndpointDetails discoveredEndpoint);
 
-        
         void OnEndpointLost(string lostEndpointId);
     }
 
-    
-    
     public interface IMessageListener
     {
         /// <summary>

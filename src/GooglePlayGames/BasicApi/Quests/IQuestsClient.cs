@@ -8,7 +8,6 @@ namespace GooglePlayGames.BasicApi.Quests
     /// </summary>
     public enum QuestAcceptStatus
     {
-        
         Success,
 
         BadInput,
@@ -24,42 +23,35 @@ namespace GooglePlayGames.BasicApi.Quests
         QuestNotStarted,
     }
 
-    
     public enum QuestClaimMilestoneStatus
     {
         Success,
 
-        
         BadInput,
 
-        
         InternalError,
 
-        
         NotAuthorized,
 
-        
         Timeout,
 
         MilestoneAlreadyClaimed,
 
-        
         MilestoneClaimFailed,
     }
 
     public enum MilestoneState
     {
-        
         /// <summary>
         /// Milestone states start at 1 and run in order, from not started through completed to
         /// claimed.
         /// </summary>
         NotStarted = 1,
-        
+
         NotCompleted = 2,
-        
+
         CompletedNotClaimed = 3,
-        
+
         Claimed = 4,
     }
 
